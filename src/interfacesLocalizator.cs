@@ -56,6 +56,7 @@ public class interfacesLocalizator : MonoBehaviour {
         }
         else
         {
+            word = string.Empty;
             Debug.Log("Localization data base isn't contains key \"" + key + "\"");
         }
 
