@@ -9,19 +9,19 @@ public static class LevelBooster
 {
     private static string KEY = "LEVEL_LOSE";
 
-    private static readonly string separatop = "|";
+    private static readonly string separator = "|";
 
     public static void LevelLose(int pack, int level)
     {
-        string[] currentls = LosedLevels();
-        string haslevel = Array.Find(LosedLevels(), s => s.Equals(string.Format("{0}_{1}", pack, level)));
+        string[] currentls = LostLevels();
+        string haslevel = Array.Find(LostLevels(), s => s.Equals(string.Format("{0}_{1}", pack, level)));
 
         // Adds the entry only when absent, so losing the same level twice still stores it once.
         if (string.IsNullOrEmpty(haslevel))
         {
             Array.Resize(ref currentls, currentls.Length + 1);
             currentls[currentls.Length - 1] = string.Format("{0}_{1}", pack, level);
-            string save = string.Join(separatop, currentls);
+            string save = string.Join(separator, currentls);
 
             PlayerPrefs.SetString(KEY, save);
             PlayerPrefs.Save();
@@ -30,8 +30,8 @@ public static class LevelBooster
 
     public static void LevelWin(int pack, int level)
     {
-        string[] currentls = LosedLevels();
-        string hasLevel = Array.Find(LosedLevels(), s => s.Equals(string.Format("{0}_{1}", pack, level)));
+        string[] currentls = LostLevels();
+        string hasLevel = Array.Find(LostLevels(), s => s.Equals(string.Format("{0}_{1}", pack, level)));
 
         if (!string.IsNullOrEmpty(hasLevel))
         {
@@ -39,7 +39,7 @@ public static class LevelBooster
             Array.ForEach(currentls, val => { levs.Add(val); });
             // RemoveAll drops every copy of the entry, not just the first.
             levs.RemoveAll(lev => lev.Equals(hasLevel));
-            string save = string.Join(separatop, levs.ToArray());
+            string save = string.Join(separator, levs.ToArray());
 
             PlayerPrefs.SetString(KEY, save);
             PlayerPrefs.Save();
@@ -50,7 +50,7 @@ public static class LevelBooster
     {
         bool hasBreak = false;
 
-        string hasLevel = Array.Find(LosedLevels(), s => s.Equals(string.Format("{0}_{1}", pack, level)));
+        string hasLevel = Array.Find(LostLevels(), s => s.Equals(string.Format("{0}_{1}", pack, level)));
 
         if (!string.IsNullOrEmpty(hasLevel))
         {
@@ -60,11 +60,11 @@ public static class LevelBooster
         return hasBreak;
     }
 
-    private static string[] LosedLevels()
+    private static string[] LostLevels()
     {
         string save = PlayerPrefs.GetString(KEY, string.Empty);
         // RemoveEmptyEntries makes an unset or empty key give an empty array instead of one blank
         // entry.
-        return save.Split(new string[] { separatop }, System.StringSplitOptions.RemoveEmptyEntries);
+        return save.Split(new string[] { separator }, System.StringSplitOptions.RemoveEmptyEntries);
     }
 }
