@@ -28,11 +28,11 @@ namespace SerializableClasses
         /// Optional enemies default to null and enemies_delta to zero when a level sets no enemy
         /// data.
         /// </summary>
-        public LevelData(int _baseLevel, int _difficulty,Mission _mission,float _tagret, float _reward,string _enemies = null, float _enemies_delta = 0f) {
+        public LevelData(int _baseLevel, int _difficulty,Mission _mission,float _target, float _reward,string _enemies = null, float _enemies_delta = 0f) {
             baseLevel = _baseLevel;
             difficulty = _difficulty;
             mission = _mission;
-            target = _tagret;
+            target = _target;
             reward = _reward;
             enemies = _enemies;
             enemies_delta = _enemies_delta;
